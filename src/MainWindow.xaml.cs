@@ -61,6 +61,8 @@ namespace SolmeLin
         {
             this.DataContext = null;   //Для избавления от ошибки "Cannot leave the property in the target", при скрытии вкладок
             intfWrap.SetStop();
+            // A recording still running is stopped and its file completed.
+            Cleanup();
         }
 
         /// <summary>
@@ -126,48 +128,47 @@ namespace SolmeLin
                     break;
             }
 
-            // Each key is read into the shared buffer and parsed at once. A missing key returns
-            // the empty default and Parse throws, so fields assigned before it keep their new
-            // values while the rest keep the old ones.
+            // Each key is read into the shared buffer and parsed at once. A missing key, section
+            // or file returns the field's own value as the default, so that field is kept.
             void DDDDSet(string setname)
             {
-                Win32.GetPrivateProfileString(setname, "DSP", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "DSP", intfWrap.bDSP.ToString(), sb, 255, config);
                 intfWrap.bDSP = Byte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "MIX", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "MIX", intfWrap.bMIX.ToString(), sb, 255, config);
                 intfWrap.bMIX = Byte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "MON", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "MON", intfWrap.bMON.ToString(), sb, 255, config);
                 intfWrap.bMON = Byte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "rv_dry", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "rv_dry", intfWrap.ucRvDry.ToString(), sb, 255, config);
                 intfWrap.ucRvDry = Byte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "rv_wet", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "rv_wet", intfWrap.ucRvWet.ToString(), sb, 255, config);
                 intfWrap.ucRvWet = Byte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "rv_size", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "rv_size", intfWrap.ucRvSize.ToString(), sb, 255, config);
                 intfWrap.ucRvSize = Byte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "rv_damp", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "rv_damp", intfWrap.ucRvDamp.ToString(), sb, 255, config);
                 intfWrap.ucRvDamp = Byte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "eq0", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "eq0", intfWrap.cEQ0.ToString(), sb, 255, config);
                 // EQ bands are signed, so text outside -128..127 throws OverflowException. The
                 // byte fields above accept 0..255.
                 intfWrap.cEQ0 = sbyte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "eq1", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "eq1", intfWrap.cEQ1.ToString(), sb, 255, config);
                 intfWrap.cEQ1 = sbyte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "eq2", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "eq2", intfWrap.cEQ2.ToString(), sb, 255, config);
                 intfWrap.cEQ2 = sbyte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "eq3", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "eq3", intfWrap.cEQ3.ToString(), sb, 255, config);
                 intfWrap.cEQ3 = sbyte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "eq4", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "eq4", intfWrap.cEQ4.ToString(), sb, 255, config);
                 intfWrap.cEQ4 = sbyte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "eq5", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "eq5", intfWrap.cEQ5.ToString(), sb, 255, config);
                 intfWrap.cEQ5 = sbyte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "eq6", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "eq6", intfWrap.cEQ6.ToString(), sb, 255, config);
                 intfWrap.cEQ6 = sbyte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "eq7", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "eq7", intfWrap.cEQ7.ToString(), sb, 255, config);
                 intfWrap.cEQ7 = sbyte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "EQ", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "EQ", intfWrap.bEQ.ToString(), sb, 255, config);
                 intfWrap.bEQ = Byte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "DYNVOL_LVL", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "DYNVOL_LVL", intfWrap.ucDynvolLevel.ToString(), sb, 255, config);
                 intfWrap.ucDynvolLevel = Byte.Parse(sb.ToString());
-                Win32.GetPrivateProfileString(setname, "DYNVOL", "", sb, 255, config);
+                Win32.GetPrivateProfileString(setname, "DYNVOL", intfWrap.bDynvol.ToString(), sb, 255, config);
                 intfWrap.bDynvol = Byte.Parse(sb.ToString());
             }
         }
