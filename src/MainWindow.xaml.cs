@@ -89,40 +89,40 @@ namespace SolmeLin
             switch (intfWrap.ucSetIdx)
             {
                 case 0:                    
-                    DDDDSet("chang1");
+                    LoadPreset("chang1");
                     break;
                 case 1:                    
-                    DDDDSet("chang2");
+                    LoadPreset("chang2");
                     break;
                 case 2:                    
-                    DDDDSet("chang3");
+                    LoadPreset("chang3");
                     break;
                 case 3:                    
-                    DDDDSet("chang4");
+                    LoadPreset("chang4");
                     break;
                 case 4:
-                    DDDDSet("chang5");
+                    LoadPreset("chang5");
                     break;
                 case 5:
-                    DDDDSet("radio");
+                    LoadPreset("radio");
                     break;
                 case 6:
-                    DDDDSet("hanmai");
+                    LoadPreset("hanmai");
                     break;
                 case 7:
-                    DDDDSet("custom1");
+                    LoadPreset("custom1");
                     break;
                 case 8:
-                    DDDDSet("custom2");
+                    LoadPreset("custom2");
                     break;
                 case 9:
-                    DDDDSet("custom3");
+                    LoadPreset("custom3");
                     break;
                 case 10:
-                    DDDDSet("custom4");
+                    LoadPreset("custom4");
                     break;
                 case 11:
-                    DDDDSet("custom5");
+                    LoadPreset("custom5");
                     break;
                 default:
                     break;
@@ -130,7 +130,7 @@ namespace SolmeLin
 
             // Each key is read into the shared buffer and parsed at once. A missing key, section
             // or file returns the field's own value as the default, so that field is kept.
-            void DDDDSet(string setname)
+            void LoadPreset(string setname)
             {
                 Win32.GetPrivateProfileString(setname, "DSP", intfWrap.bDSP.ToString(), sb, 255, config);
                 intfWrap.bDSP = Byte.Parse(sb.ToString());
@@ -188,7 +188,7 @@ namespace SolmeLin
             switch (intfWrap.ucSetIdx)
             {
               // Only the custom slots 7 to 11 are written. Slots 0 to 6 can be loaded but never
-              // saved from here, and the key names must stay identical to those read in DDDDSet.
+              // saved from here, and the key names must stay identical to those read in LoadPreset.
               case 7:
                 Win32.WritePrivateProfileString("custom1", "DSP", intfWrap.bDSP.ToString(), config);
                 Win32.WritePrivateProfileString("custom1", "MIX", intfWrap.bMIX.ToString(), config);
